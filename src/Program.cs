@@ -84,8 +84,7 @@ namespace ConsoleApp1
                 // zero to keep one value per data point.
                 if (i < period_input - 1)
                 {
-                    int space_value = 0;
-                    sma_value_list.Add(space_value);
+                    sma_value_list.Add(0);
                 }
                 else
                 {
