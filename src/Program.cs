@@ -39,7 +39,7 @@ namespace ConsoleApp1
             for (int i = 0; i < length; i++)
             {
                 int open = i;
-                // Next(50) returns 0 to 49, so every sum and average stays within that range.
+                // Next(50) returns 0 to 49, so every average stays within that range.
                 int close = rand_close.Next(50);
 
                 chartdata_list.Add(new ChartData(open, close));
